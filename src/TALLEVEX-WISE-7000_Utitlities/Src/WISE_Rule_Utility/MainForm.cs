@@ -414,27 +414,25 @@ namespace WISERuleUtility {
                     StreamReader myOutput = myProcess.StandardOutput;
                     int successCheckLoopTimes = 0;
                     for (; ; ) {
-                        if (myProcess.Responding) {
-                            line = myOutput.ReadLine();
-                            if (line != null && notEnoughSpace.IsMatch(line)) {
-                                MsgBox.Show("Not enough space!");
-                                ErrRet = -1;
+                        line = myOutput.ReadLine();
+                        if (line != null && notEnoughSpace.IsMatch(line)) {
+                            MsgBox.Show("Not enough space!");
+                            ErrRet = -1;
+                            break;
+                        }
+                        else if (line != null && progress.IsMatch(line)) {
+                            Match m = progress.Match(line);
+                            int total = int.Parse(m.Groups[2].ToString());
+                            int current = int.Parse(m.Groups[1].ToString());
+                            fileNameCallBack(fileName, 0);
+                            progressCallBack(current, total, diskIndex, disCount);
+                            if (current == total)
                                 break;
-                            }
-                            else if (line != null && progress.IsMatch(line)) {
-                                Match m = progress.Match(line);
-                                int total = int.Parse(m.Groups[2].ToString());
-                                int current = int.Parse(m.Groups[1].ToString());
-                                fileNameCallBack(fileName, 0);
-                                progressCallBack(current, total, diskIndex, disCount);
-                                if (current == total)
-                                    break;
-                            }
-                            else if (line == null || line.IndexOf("connect() failed") != -1) {
-                                MsgBox.Show("Fail to Export!!!\n");
-                                ErrRet = -99;
-                                break;
-                            }
+                        }
+                        else if (line == null || line.IndexOf("connect() failed") != -1) {
+                            MsgBox.Show("Fail to Export!!!\n");
+                            ErrRet = -99;
+                            break;
                         }
                         Application.DoEvents();
                         successCheckLoopTimes++;
