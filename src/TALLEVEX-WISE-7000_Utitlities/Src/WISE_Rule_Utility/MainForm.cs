@@ -41,6 +41,7 @@ namespace WISERuleUtility {
         private Panel panelIP;
         private Panel panelDirPath;
         private Button btnDo;
+        private Button btnAbout;
         private Label label3;
 
         public MainForm() {
@@ -493,6 +494,7 @@ namespace WISERuleUtility {
             panelIP = new Panel();
             panelDirPath = new Panel();
             btnDo = new Button();
+            btnAbout = new Button();
             label3 = new Label();
             panelIP.SuspendLayout();
             panelDirPath.SuspendLayout();
@@ -585,6 +587,17 @@ namespace WISERuleUtility {
             btnDo.UseVisualStyleBackColor = true;
             btnDo.Click += new EventHandler(btnDo_Click);
             //
+            // btnAbout
+            //
+            btnAbout.Font = new Font("Arial", 12F, FontStyle.Bold, GraphicsUnit.Point, 0);
+            btnAbout.Location = new Point(278, 221);
+            btnAbout.Name = "btnAbout";
+            btnAbout.Size = new Size(124, 36);
+            btnAbout.TabIndex = 31;
+            btnAbout.Text = "About";
+            btnAbout.UseVisualStyleBackColor = true;
+            btnAbout.Click += new EventHandler(btnAbout_Click);
+            //
             // label3
             //
             label3.AutoSize = true;
@@ -601,6 +614,7 @@ namespace WISERuleUtility {
             AutoScaleMode = AutoScaleMode.Inherit;
             ClientSize = new Size(410, 261);
             Controls.Add(btnDo);
+            Controls.Add(btnAbout);
             Controls.Add(label3);
             Controls.Add(panelDirPath);
             Controls.Add(panelIP);
