@@ -111,17 +111,16 @@ namespace WISE7000 {
                     return;
                 int start = pdu[2] << 8 | pdu[3];
                 int count = pdu[4] << 8 | pdu[5];
-                byte[] answer = new byte[3 + 2 * count];
-                answer[0] = pdu[0];
-                answer[1] = pdu[1];
-                answer[2] = (byte)(2 * count);
+                byte[] answer = new byte[9 + 2 * count]; // sent whole, as one frame
+                Array.Copy(header, answer, 4);
+                answer[5] = (byte)(3 + 2 * count);
+                answer[6] = pdu[0];
+                answer[7] = pdu[1];
+                answer[8] = (byte)(2 * count);
                 for (int i = 0; i < count; i++) {
-                    answer[3 + 2 * i] = (byte)(inputRegisters[start + i] >> 8);
-                    answer[4 + 2 * i] = (byte)inputRegisters[start + i];
+                    answer[9 + 2 * i] = (byte)(inputRegisters[start + i] >> 8);
+                    answer[10 + 2 * i] = (byte)inputRegisters[start + i];
                 }
-                header[4] = (byte)(answer.Length >> 8);
-                header[5] = (byte)answer.Length;
-                stream.Write(header, 0, 6);
                 stream.Write(answer, 0, answer.Length);
             }
         }
