@@ -67,7 +67,7 @@ namespace WISE7000 {
                         File.Delete(file);
                     Console.WriteLine("Disk B deleted");
                 } else if (command == "33reset") {
-                    Console.WriteLine("Module reset, running: " + String.Join(", ", Directory.GetFiles(diskB).Select(Path.GetFileName)));
+                    Console.WriteLine("Module reset, running: " + String.Join(", ", Directory.GetFiles(diskB).Select(Path.GetFileName).OrderBy(name => name)));
                 } else if (words.Length == 4 && words[0] == "33put" && words[1] == "b") {
                     Put(stream, Path.GetFileName(words[2]), int.Parse(words[3]));
                 } else {
@@ -85,17 +85,15 @@ namespace WISE7000 {
             }
             Answer(stream, "OK");
             byte[] data = new byte[size];
-            for (int offset = 0; ; offset += BlockSize) {
-                int length = Math.Min(BlockSize, size - offset);
-                if (!Read(stream, data, offset, length))
+            int blocks = Math.Max(1, (size + BlockSize - 1) / BlockSize);
+            for (int i = 0; i < blocks; i++) {
+                if (!Read(stream, data, i * BlockSize, Math.Min(BlockSize, size - i * BlockSize)))
                     return;
-                if (offset + length == size) {
+                if (i == blocks - 1) {
                     File.WriteAllBytes(path, data);
                     Console.WriteLine("Stored " + name + " on disk B, " + size + " bytes");
                 }
                 Answer(stream, "OK");
-                if (offset + length == size)
-                    return;
             }
         }
 
