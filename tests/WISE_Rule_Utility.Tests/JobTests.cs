@@ -96,6 +96,7 @@ namespace WISERuleUtility.Tests {
         [Fact]
         public void GetFirmwareVerReadsTheModulesVersion() {
             Assert.Equal(1.5f, form.MTCP_GetFirmwareVer("127.0.0.1"));
+            Assert.Equal(1.5f, form.MTCP_GetFirmwareVer("127.0.0.1")); // asked again on the same form
         }
 
         // rulesSize: -1 no folder selected, 0 a folder without rule files. Disk B holds rules.ini beforehand.

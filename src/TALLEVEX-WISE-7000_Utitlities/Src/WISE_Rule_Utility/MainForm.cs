@@ -200,6 +200,7 @@ namespace WISERuleUtility {
 
             float ver = 0;
             try {
+                ModbusTcpClient = new TcpClient();
                 ModbusTcpClient.Connect(ip, ModbusPort);
                 ModbusStream = ModbusTcpClient.GetStream();
                 ModbusStream.ReadTimeout = 100;
