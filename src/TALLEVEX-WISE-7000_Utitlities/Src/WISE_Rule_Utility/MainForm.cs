@@ -191,7 +191,7 @@ namespace WISERuleUtility {
 
         byte[] MTCPHeader = { 0x01, 0x02, 0x00, 0x00, 0x00, 0x06 };
         private const int ModbusPort = 502;
-        TcpClient ModbusTcpClient = new TcpClient();
+        TcpClient ModbusTcpClient;
         byte[] CheckRequest = new byte[64];
 
 
