@@ -71,10 +71,9 @@ namespace WISERuleUtility {
             try {
                 TcpClient tc = new TcpClient();
                 tc.Connect(ipString, port);
-                string str = cmd;
                 NetworkStream ns = tc.GetStream();
                 ASCIIEncoding enc = new ASCIIEncoding();
-                Byte[] writeBuffer = enc.GetBytes(str);
+                Byte[] writeBuffer = enc.GetBytes(cmd);
 
                 ns.Write(writeBuffer, 0, writeBuffer.Length);
                 tc.Close();
@@ -302,7 +301,6 @@ namespace WISERuleUtility {
         }
 
         private bool Download_WISE_Rule(string path) {
-            double dTemp = 0;
             string url = "http://" + tbRSIp.Text + "/b/rules.ini";
             string aUrl = "http://" + tbRSIp.Text + "/b/channel.ini";
             string[] downloadURLs ={ url, aUrl };
@@ -314,7 +312,6 @@ namespace WISERuleUtility {
 
                     HttpWebRequest req = (HttpWebRequest)WebRequest.Create(myDownload);
                     HttpWebResponse res = (HttpWebResponse)req.GetResponse();
-                    dTemp = (int)res.ContentLength;
                     Stream sResponse = res.GetResponseStream();
 
                     if (myDownload == url)
