@@ -374,14 +374,14 @@ namespace WISERuleUtility {
             #region upload
             string ipStr = tbRSIp.Text;
 
-            int disCount = filename.Length;
-            int diskIndex = 0;
+            int fileCount = filename.Length;
+            int fileIndex = 0;
             bool Connection = false;
             ErrRet = 0;
             Connection = sendCmdThruTcp("33del b\r", ipStr);//clear m7 rules
             foreach (string file in filename) {
                 if (!String.IsNullOrEmpty(ipStr)) {
-                    diskIndex++;
+                    fileIndex++;
                     if (!Connection) {
                         ProgressMessage.Close();
                         return false;
@@ -406,7 +406,7 @@ namespace WISERuleUtility {
                     _arg = " -s:" + ipStr + " -p:10000 -r -d:B -f:" + fileName;
                     myProcess.StartInfo.Arguments = _arg;
                     fileNameCallBack(fileName, 0);
-                    progressCallBack(0, 1, diskIndex, disCount);
+                    progressCallBack(0, 1, fileIndex, fileCount);
 
                     myProcess.Start();
 
@@ -424,7 +424,7 @@ namespace WISERuleUtility {
                             int total = int.Parse(m.Groups[2].ToString());
                             int current = int.Parse(m.Groups[1].ToString());
                             fileNameCallBack(fileName, 0);
-                            progressCallBack(current, total, diskIndex, disCount);
+                            progressCallBack(current, total, fileIndex, fileCount);
                             if (current == total)
                                 break;
                         }
