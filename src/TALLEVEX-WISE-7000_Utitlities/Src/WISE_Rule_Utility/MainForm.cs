@@ -240,8 +240,8 @@ namespace WISERuleUtility {
             byte[] MTCPFrame = new byte[512];
             short Tunitid = 1;
 
-            bool TimeOut = false;
-            int iFaildTimes = 0;
+            bool Received = false;
+            int iFailedTimes = 0;
             Array.Copy(MTCPHeader, MTCPFrame, 6);
             MTCPFrame[6] = (byte)Tunitid;
             MTCPFrame[7] = (byte)FC;//功能碼
@@ -261,21 +261,21 @@ namespace WISERuleUtility {
             Array.Clear(MTCPFrame, 0, 512);
             do {
                 try {
-                    if (!TimeOut) {
+                    if (!Received) {
                         ModbusStream.Read(MTCPFrame, 0, 512);
-                        TimeOut = true;
+                        Received = true;
                     } else
                         return MTCPFrame;
                 } catch {
-                    iFaildTimes += 1;
-                    if (TimeOut)
+                    iFailedTimes += 1;
+                    if (Received)
                         return MTCPFrame;
-                    else if (iFaildTimes < 20)
+                    else if (iFailedTimes < 20)
                         continue;
                     else
                         return null;
                 }
-            } while (!TimeOut);
+            } while (!Received);
 
             return MTCPFrame;
 
